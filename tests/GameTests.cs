@@ -161,6 +161,23 @@ public class GameTests {
 		Assert.False (spider.GetBool ("Attack"));
 	}
 
+	[Fact]
+	public void SpiderBulletFliesWhereTheSpiderFacesUntilOutOfViewOrOnAnEnemy () {
+		Level (1);
+		Until (() => Find ("Bullet") != null, 420);
+		var bullet = Find ("Bullet").transform;
+		float x = bullet.position.x;
+		Play ("2");
+		Assert.Equal (x - 2 * 5 / 60f, bullet.position.x, 0.001);
+		Play ("30");
+		Assert.True (bullet == null);
+		Until (() => Find ("Bullet") != null, 420);
+		bullet = Find ("Bullet").transform;
+		Find ("Rock").transform.position = new Vector3 (bullet.position.x - 1.5f, bullet.position.y, 0);
+		Play ("15");
+		Assert.True (bullet == null);
+	}
+
 	[Theory]
 	[InlineData ("Bird", "Hurdle")]
 	[InlineData ("Walker", "Rock")]

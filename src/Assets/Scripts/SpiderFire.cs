@@ -25,7 +25,7 @@ public class SpiderFire : MonoBehaviour {
 	IEnumerator Attack () {
 		Delay = Random.Range(2,7);//how long the stall occurs for (fine tune pacing of player a little ways)
 		yield return new WaitForSeconds (Delay); //hold here for the delay, then continue
-		Instantiate (this.Bullet, transform.position,Quaternion.identity);
+		Instantiate (this.Bullet, transform.position,Quaternion.identity).GetComponent<Bullet> ().initialize (new Vector2 (transform.localScale.x, 0));//fire the way the spider faces
 		StartCoroutine (Attack());//then call the method again...to add stall code again...until end of evertime
 		}
 }
