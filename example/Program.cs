@@ -48,7 +48,7 @@ public static class Game {
 		return Print ();
 	}
 
-	public static string Print () {
+	static string Print () {
 		return $"{SceneManager.GetActiveScene ().name} time {Time.time:0.00}\n  " + string.Join ("\n  ", Engine.objects.Where (g => g.activeSelf));
 	}
 

@@ -23,6 +23,7 @@ public class GameTests {
 	static void Level (int index) { SceneManager.LoadScene (index); Play ("2"); }
 	static void Win () { Find ("Ball").transform.position.x = 20; Play ("2"); }
 	static void Die (int score) { ScoreManager.instance.score = score; Play ("hold left", "90"); }
+	static (string, int, int) GameOver () { return (Get<Text> ("GameOverPanel").text, PlayerPrefs.GetInt ("Score"), PlayerPrefs.GetInt ("HighScore")); }
 
 	[Fact]
 	public void HoldingRightInLevel1ReachesTheGoalCountingCheckpoints () {
@@ -71,13 +72,13 @@ public class GameTests {
 		Level (1);
 		Die (3);
 		Assert.Null (Find ("Ball"));
-		Assert.Equal (("0", 3, 3), (Get<Text> ("GameOverPanel").text, PlayerPrefs.GetInt ("Score"), PlayerPrefs.GetInt ("HighScore")));
+		Assert.Equal (("0", 3, 3), GameOver ());
 		Level (1);
 		Die (1);
-		Assert.Equal (("3", 1, 3), (Get<Text> ("GameOverPanel").text, PlayerPrefs.GetInt ("Score"), PlayerPrefs.GetInt ("HighScore")));
+		Assert.Equal (("3", 1, 3), GameOver ());
 		Level (1);
 		Die (5);
-		Assert.Equal (("3", 5, 5), (Get<Text> ("GameOverPanel").text, PlayerPrefs.GetInt ("Score"), PlayerPrefs.GetInt ("HighScore")));
+		Assert.Equal (("3", 5, 5), GameOver ());
 	}
 
 	[Fact]

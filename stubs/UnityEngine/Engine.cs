@@ -98,9 +98,8 @@ namespace UnityEngine {
 		}
 		static List<GameObject> Live () { return objects.Where (g => g.active).ToList (); }
 		static IEnumerable<Collider2D> Colliders () { return Live ().SelectMany (g => g.components.OfType<Collider2D> ()); }
-		static bool Blocked (GameObject g) {
-			return g.components.OfType<Collider2D> ().Any (a => !a.isTrigger
-				&& Colliders ().Any (b => b.gameObject != g && !b.isTrigger && a.Overlaps (b)));
+		static bool Blocked (GameObject g, List<Collider2D> solid) {
+			return solid.Any (a => a.gameObject == g && solid.Any (b => b.gameObject != g && a.Overlaps (b)));
 		}
 
 		public static void Frame () {
@@ -113,18 +112,19 @@ namespace UnityEngine {
 			Live ().ForEach (g => Send (g, "Update"));
 			foreach (var timer in timers.Where (t => t.due <= Time.time).ToList ()) {
 				timers.Remove (timer);
-				if (timer.owner != null && timer.owner.gameObject.active)
+				if (timer.owner.gameObject.active)
 					timer.run ();
 			}
 
 			// physics: gravity, velocity, solid colliders stop a body, triggers report the overlaps that begin
+			var solid = Colliders ().Where (c => !c.isTrigger).ToList ();
 			foreach (var body in Live ().Select (g => g.GetComponent<Rigidbody2D> ()).Where (b => b != null)) {
 				var p = body.transform;
 				body.velocity.y -= 9.81f * body.gravityScale * dt;
 				p.position.x += body.velocity.x * dt;
-				if (Blocked (body.gameObject)) { p.position.x -= body.velocity.x * dt; body.velocity.x = 0; }
+				if (Blocked (body.gameObject, solid)) { p.position.x -= body.velocity.x * dt; body.velocity.x = 0; }
 				p.position.y += body.velocity.y * dt;
-				if (Blocked (body.gameObject)) { p.position.y -= body.velocity.y * dt; body.velocity.y = 0; }
+				if (Blocked (body.gameObject, solid)) { p.position.y -= body.velocity.y * dt; body.velocity.y = 0; }
 			}
 			var all = Colliders ().ToList ();
 			var now = new HashSet<(Collider2D, Collider2D)> ();
