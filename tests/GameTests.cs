@@ -42,15 +42,20 @@ public class GameTests {
 		var ball = Get<Rigidbody2D> ("Ball");
 		Play ("hold right", "120");
 		Assert.InRange (ball.velocity.x, 2.8f, 3.2f);
-		Play ("hold up", "30");
+		Play ("hold up", "1");
+		Assert.InRange (ball.velocity.x, 2.8f, 3.2f);
+		Play ("29");
 		Assert.True (ball.transform.position.y > 1);
+		var controller = Get<MovementController> ("Ball");
+		Play ("release right", "release up", "1");
+		Assert.Equal ((0f, 0f), (controller.movement.x, controller.movement.y));
 	}
 
 	[Fact]
 	public void OnScreenButtonsSetAndClearTheMovement () {
 		Level (1);
 		var controller = Get<MovementController> ("Ball");
-		Play ("press Left", "press Jump");
+		Play ("press Left", "press Jump", "1");
 		Assert.Equal ((-1f, 1f), (controller.movement.x, controller.movement.y));
 		Play ("lift Left", "lift Jump");
 		Assert.Equal ((0f, 0f), (controller.movement.x, controller.movement.y));

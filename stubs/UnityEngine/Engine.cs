@@ -70,7 +70,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
-		internal bool started;
+		internal bool awake, started;
 		public void StartCoroutine (IEnumerator routine) {
 			if (routine.MoveNext ())
 				Engine.timers.Add ((this, Time.time + ((WaitForSeconds)routine.Current).seconds, () => StartCoroutine (routine)));
@@ -107,9 +107,10 @@ namespace UnityEngine {
 			Time.time += dt;
 			var fresh = Live ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (m => !m.started).ToList ();
 			fresh.ForEach (m => m.started = true);
-			fresh.ForEach (m => Call (m, "Awake"));
 			fresh.ForEach (m => Call (m, "Start"));
 			Live ().ForEach (g => Send (g, "Update"));
+			Input.last.Clear ();
+			Input.last.UnionWith (Input.held);
 			foreach (var timer in timers.Where (t => t.due <= Time.time).ToList ()) {
 				timers.Remove (timer);
 				if (timer.owner.gameObject.active)
@@ -163,6 +164,11 @@ namespace UnityEngine {
 			doomed.Clear ();
 			timers.RemoveAll (t => t.owner == null);
 			SceneManager.Open ();
+			// Awake comes as soon as a script's scene opens or its object is made, Start before its first Update
+			foreach (var m in Live ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (m => !m.awake).ToList ()) {
+				m.awake = true;
+				Call (m, "Awake");
+			}
 		}
 	}
 }

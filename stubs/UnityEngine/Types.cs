@@ -34,7 +34,9 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static readonly HashSet<string> held = new HashSet<string> ();
+		internal static readonly HashSet<string> last = new HashSet<string> ();
 		public static bool GetKey (string name) { return held.Contains (name); }
+		public static bool GetKeyUp (string name) { return last.Contains (name) && !held.Contains (name); }
 	}
 
 	public static class Time {

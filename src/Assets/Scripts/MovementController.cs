@@ -21,12 +21,19 @@ public class MovementController : MonoBehaviour {
 		{
 			movement.x =-1f;
 		}
+		else if (Input.GetKeyUp("right") || Input.GetKeyUp("left"))
+		{
+			movement.x =0f;
+		}
 		if(Input.GetKey("up"))
 		{
 			movement.y=1f;
 		}else if (Input.GetKey("down"))
 		{
 			movement.y =-1f;
+		}else if (Input.GetKeyUp("up") || Input.GetKeyUp("down"))
+		{
+			movement.y =0f;
 		}
 		
 		

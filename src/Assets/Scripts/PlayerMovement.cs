@@ -49,7 +49,7 @@ public class PlayerMovement : MonoBehaviour {
 			}
 			if (_Movement.movement.y != 0f && velocityY<MaxVelocityY) {
 						forceVertical = speed *_Movement.movement.y;//Same Func but wih y axes incorporated (jetpack when y axes true)
-						rb.velocity = new Vector2(0,forceVertical);//...Have to consiner speed and cap max velocity..dont want player to smash through roof
+						rb.velocity = new Vector2(rb.velocity.x,forceVertical);//...Have to consiner speed and cap max velocity..dont want player to smash through roof
 				}
 			//AddForce similar to torque of a rigid body...pass x components and y components its velocity as vector components to whatever physics it has
 			//in order to translate it into its x and y axis
