@@ -97,6 +97,7 @@ namespace UnityEngine {
 				Call (script, message, args);
 		}
 		static List<GameObject> Live () { return objects.Where (g => g.active).ToList (); }
+		static IEnumerable<MonoBehaviour> Scripts () { return Live ().SelectMany (g => g.components.OfType<MonoBehaviour> ()); }
 		static IEnumerable<Collider2D> Colliders () { return Live ().SelectMany (g => g.components.OfType<Collider2D> ()); }
 		static bool Blocked (GameObject g, List<Collider2D> solid) {
 			return solid.Any (a => a.gameObject == g && solid.Any (b => b.gameObject != g && a.Overlaps (b)));
@@ -105,7 +106,7 @@ namespace UnityEngine {
 		public static void Frame () {
 			float dt = Time.deltaTime = Time.timeScale / 60f;
 			Time.time += dt;
-			var fresh = Live ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (m => !m.started).ToList ();
+			var fresh = Scripts ().Where (m => !m.started).ToList ();
 			fresh.ForEach (m => m.started = true);
 			fresh.ForEach (m => Call (m, "Start"));
 			Live ().ForEach (g => Send (g, "Update"));
@@ -164,8 +165,8 @@ namespace UnityEngine {
 			doomed.Clear ();
 			timers.RemoveAll (t => t.owner == null);
 			SceneManager.Open ();
-			// Awake comes as soon as a script's scene opens or its object is made, Start before its first Update
-			foreach (var m in Live ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (m => !m.awake).ToList ()) {
+			// Awake comes at the end of the frame that opens a script's scene or makes its object, Start before its first Update
+			foreach (var m in Scripts ().Where (m => !m.awake).ToList ()) {
 				m.awake = true;
 				Call (m, "Awake");
 			}
